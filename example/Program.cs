@@ -23,8 +23,8 @@ foreach (var side in new[] { EnumAppSide.Server, EnumAppSide.Client })
     Console.WriteLine($"{side}: made {dragon.GetType().Name} and {item.GetType().Name}; {ticks} ticks of \"{animation}\"");
     dragon.AnimManager.Active.Add(animation);
     for (int tick = 0; tick < ticks; tick++) dragon.OnGameTick(0.05f);
-    foreach (var (pos, fire) in api.World.Spawned)
+    foreach (var fire in api.World.Spawned)
         Console.WriteLine(FormattableString.Invariant(
-            $"  spawn at ({pos.X}, {pos.Y}, {pos.Z}) colour {fire.Color:X8} min size {fire.MinSize} {fire.ParticleModel} gravity {fire.GravityEffect}"));
+            $"  spawn at ({fire.MinPos.X}, {fire.MinPos.Y}, {fire.MinPos.Z}) colour {fire.Color:X8} min size {fire.MinSize} {fire.ParticleModel} gravity {fire.GravityEffect}"));
     Console.WriteLine($"{side}: {api.World.Spawned.Count} particle spawns");
 }

@@ -63,6 +63,8 @@ namespace Vintagestory.API.Common
         }
 
         public void UseLighting() => Lighting = true;
+
+        internal SimpleParticleProperties Copy() => (SimpleParticleProperties)MemberwiseClone();
     }
 }
 
@@ -151,10 +153,15 @@ namespace Vintagestory.GameContent
     public class GameWorld : IWorldAccessor
     {
         public Random Rand { get; set; } = new Random();
-        public List<(Vec3d Pos, SimpleParticleProperties Props)> Spawned = new();
+        // Each spawn as it stood at its call: the mod changes the same properties in place afterwards.
+        public List<SimpleParticleProperties> Spawned = new();
 
-        public void SpawnParticles(SimpleParticleProperties props, object byPlayer) =>
-            Spawned.Add((new Vec3d(props.MinPos.X, props.MinPos.Y, props.MinPos.Z), props));
+        public void SpawnParticles(SimpleParticleProperties props, object byPlayer)
+        {
+            var spawn = props.Copy();
+            spawn.MinPos = new Vec3d(props.MinPos.X, props.MinPos.Y, props.MinPos.Z);
+            Spawned.Add(spawn);
+        }
     }
 
     public class CoreAPI : ICoreClientAPI, ICoreServerAPI

@@ -72,8 +72,8 @@ public class ModTests
     public void AttackingDragonBreathesFireOnTheClientOnADrawAbove08()
     {
         var (api, dragon) = Tick(0.81, "attack", EnumAppSide.Client);
-        var (pos, fire) = Assert.Single(api.World.Spawned);
-        Assert.Equal((10, 72.6, -5), (pos.X, pos.Y, pos.Z));
+        var fire = Assert.Single(api.World.Spawned);
+        Assert.Equal((10, 72.6, -5), (fire.MinPos.X, fire.MinPos.Y, fire.MinPos.Z));
         Assert.Equal((10, 70, -5), (dragon.Pos.X, dragon.Pos.Y, dragon.Pos.Z));
         Assert.Equal(ColorUtil.ToRgba(240, 244, 113, 8), fire.Color);
         Assert.Equal((0.6f, 0.4f, EnumParticleModel.Cube), (fire.MinSize, fire.GravityEffect, fire.ParticleModel));
