@@ -57,9 +57,7 @@ namespace fantasycreatures.src.common.entity.special.particlesyst
         /// </summary>
         public void SpawnParticlesDragonBreath(IWorldAccessor world, Vec3d pos, bool final)
         {
-            if (
-                final == true ? true : (world.Rand.NextDouble() > .8 ? true : false)
-               )
+            if (final || world.Rand.NextDouble() > .8)
             {
                 int rand = world.Rand.Next(10);
                 Particle_FireBreath.Color = ColorUtil.ToRgba(240,  244,  113, 8);
