@@ -45,11 +45,7 @@ namespace fantasycreatures.src.common.entity
             {
                 // This runs on every tick while "attack" is active, so a new spawn attempt is made
                 // on each frame of the animation.
-                if (AnimManager.IsAnimationActive(new string[]
-                {
-                    "attack"
-
-                }))
+                if (AnimManager.IsAnimationActive("attack"))
                     CreatureFC.ParticlesFC.RunParticlesDragonBreath(600, 1, false);
             }
 
