@@ -12,7 +12,7 @@ namespace fantasycreatures.src.common.item
     /// <summary>
     /// All behaviour comes from the base Item class; the class is registered under "ItemDragonFC".
     /// </summary>
-    public class ItemDragonFC : Vintagestory.API.Common.Item
+    public class ItemDragonFC : Item
     {
 
 
