@@ -52,12 +52,12 @@ namespace fantasycreatures.src.common.entity.special.particlesyst
             SpawnParticlesDragonBreath(EntityCreature.World, dragonbreathspos, constant);
         }
         /// <summary>
-        /// When final is false, a spawn happens only if NextDouble is above 0.8, which is about one
+        /// When constant is false, a spawn happens only if NextDouble is above 0.8, which is about one
         /// call in five.
         /// </summary>
-        public void SpawnParticlesDragonBreath(IWorldAccessor world, Vec3d pos, bool final)
+        public void SpawnParticlesDragonBreath(IWorldAccessor world, Vec3d pos, bool constant)
         {
-            if (final || world.Rand.NextDouble() > .8)
+            if (constant || world.Rand.NextDouble() > .8)
             {
                 int rand = world.Rand.Next(10);
                 Particle_FireBreath.Color = ColorUtil.ToRgba(240,  244,  113, 8);
